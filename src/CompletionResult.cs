@@ -27,5 +27,9 @@ namespace Jalmevo.WELTERIX.Reglament.BE
 		//для транзакций 534
 		UpdFormed = 12,
 		CompletedWithDivergences = 13,
+		/// <summary>
+		/// Результат не определен
+		/// </summary>
+		Unknown = -1,
 	}
 }

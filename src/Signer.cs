@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Jalmevo.Common.Utils;
-using Jalmevo.WELTERIX.Reglament.BE.Documents;
 
 namespace Jalmevo.WELTERIX.Reglament.BE
 {

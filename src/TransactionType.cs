@@ -1,5 +1,4 @@
 using System;
-using Jalmevo.WELTERIX.Reglament.BE.Documents;
 
 namespace Jalmevo.WELTERIX.Reglament.BE
 {

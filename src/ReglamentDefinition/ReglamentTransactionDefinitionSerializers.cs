@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Jalmevo.WELTERIX.Reglament.BE.Exceptions;
 
 namespace Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition

@@ -167,6 +167,24 @@ namespace Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition
 		B2BDraftIn = 56,
 		/// <summary>ЭО ТПР. Формализованные сообщения (Исходящие, только черновик)</summary>
 		B2BDraftOut = 57,
+
+		/// <summary>
+		/// Типы, по которым группирует ReglamentTypeExtensions; значения с 58 и далее
+		/// </summary>
+		RpnIn = 58,
+		RpnOut = 59,
+		RosStatIn = 60,
+		RosStatOut = 61,
+		RosStatCbr = 62,
+		PfrIn = 63,
+		PfrOut = 64,
+		PfrSznOut = 65,
+		PfrSznIn = 66,
+		B2BOut = 67,
+		B2BSos = 68,
+		B2BIn = 69,
+		FSSIn = 70,
+		FSSOut = 71,
 	}
 
 	/// <summary>

@@ -41,7 +41,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition
         {
             switch (reglamentType)
             {
-                case ReglamentType.PfrDeclaration:
+                case ReglamentType.PFRDeclaration:
                 case ReglamentType.PfrIn:
                 case ReglamentType.PfrOut:
                 case ReglamentType.PfrSznOut:
