@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using Jalmevo.WELTERIX.Reglament.BE;
 using Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition;
 
 namespace Jalmevo.WELTERIX.Reglament.BE.Tests
