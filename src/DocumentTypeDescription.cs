@@ -484,11 +484,12 @@ namespace Jalmevo.WELTERIX.Reglament.BE
         /// </summary>
         public static bool IsOldInvoiceTypeSupportedTracing(DocumentTypeDescription typeDescription)
         {
-            // The two template names belong to the newer entries, which carry the same Name as the
+            // These template names belong to the newer entries, which carry the same Name as the
             // older combined documents. They are excluded here before the Name comparison would
             // accept them. TemplateDescription must be non-null; entries created without a
             // template throw at this point.
-            if ((typeDescription.TemplateDescription.Name == "1115131_2" || typeDescription.TemplateDescription.Name == "1115131_3"))
+            if ((typeDescription.TemplateDescription.Name == "1115131_2" || typeDescription.TemplateDescription.Name == "1115131_3"
+                || typeDescription.TemplateDescription.Name == "1115133_2"))
             {
 
                 return false;

@@ -8,12 +8,12 @@ namespace Jalmevo.WELTERIX.Reglament.BE
     {
         /// <summary>
         /// Returns everything up to and including the second colon, or null when the text has fewer
-        /// than two colons. Example: "invoicein:2:abc" gives "invoicein:2:". The greedy first group
-        /// takes the last possible split, so "a:b:c:d" gives "a:b:c:".
+        /// than two colons. Example: "invoicein:2:abc" gives "invoicein:2:", and "a:b:c:d" gives
+        /// "a:b:".
         /// </summary>
         public static string TakeReglamentPrefix(this string text)
         {
-            var translationRegex = new Regex(@"^(.+:.+:).*");
+            var translationRegex = new Regex(@"^(.+?:.+?:).*");
             var match = translationRegex.Match(text);
             if (!match.Success)
                 return null;

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Xml.Serialization;
 using Jalmevo.Common.Utils;
 
@@ -41,9 +42,9 @@ namespace Jalmevo.WELTERIX.Reglament.BE
         {
             get
             {
-                // Non-breaking spaces keep a multi-word surname from wrapping in the output. Null
-                // and empty values are returned unchanged.
-                return !string.IsNullOrEmpty(Surname) ? Surname.Replace(" ", "&nbsp;") : Surname;
+                // Markup characters are encoded, and non-breaking spaces keep a multi-word surname
+                // from wrapping in the output. Null and empty values are returned unchanged.
+                return !string.IsNullOrEmpty(Surname) ? WebUtility.HtmlEncode(Surname).Replace(" ", "&nbsp;") : Surname;
             }
         }
 
@@ -54,7 +55,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE
         {
             get
             {
-                return !string.IsNullOrEmpty(Name) ? Name.Replace(" ", "&nbsp;") : Name;
+                return !string.IsNullOrEmpty(Name) ? WebUtility.HtmlEncode(Name).Replace(" ", "&nbsp;") : Name;
             }
         }
 
@@ -65,7 +66,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE
         {
             get
             {
-                return !string.IsNullOrEmpty(Patronymic) ? Patronymic.Replace(" ", "&nbsp;") : Patronymic;
+                return !string.IsNullOrEmpty(Patronymic) ? WebUtility.HtmlEncode(Patronymic).Replace(" ", "&nbsp;") : Patronymic;
             }
         }
 

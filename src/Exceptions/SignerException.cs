@@ -5,7 +5,7 @@ using Jalmevo.Shared.Exceptions;
 namespace Jalmevo.WELTERIX.Reglament.BE.Exceptions
 {
     /// <summary>
-    /// Description is a settable property that the serialization constructor does not restore.
+    /// Description is written by GetObjectData and restored by the serialization constructor.
     /// </summary>
     [Serializable]
     public class SignerException : WelterixException
@@ -30,6 +30,13 @@ namespace Jalmevo.WELTERIX.Reglament.BE.Exceptions
         protected SignerException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            Description = info.GetString("Description");
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Description", Description);
         }
     }
 }

@@ -3,11 +3,20 @@ namespace Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition
     public static class ReglamentTypeExtensions
     {
         /// <summary>
-        /// Only the letter type counts here; the B2B variants are covered by IsB2B.
+        /// СОС-типы регламента; СОС-варианты B2B относятся к IsB2B.
         /// </summary>
         public static bool IsSos(this ReglamentType reglamentType)
         {
-            return reglamentType == ReglamentType.JalmevoLetter;
+            switch (reglamentType)
+            {
+                case ReglamentType.InvoiceSos:
+                case ReglamentType.PricatSos:
+                case ReglamentType.OrdersSos:
+                case ReglamentType.AdvertSos:
+                case ReglamentType.B2BDraftSos:
+                    return true;
+            }
+            return false;
         }
 
         public static bool IsRpn(this ReglamentType reglamentType)

@@ -17,7 +17,8 @@ namespace Jalmevo.WELTERIX.Reglament.BE.Tests
 			Assert.True(ReglamentType.RosStatCbr.IsRosStat());
 			Assert.True(ReglamentType.ProvisionOfMessages.IsFns());
 			Assert.False(ReglamentType.JalmevoLetter.IsFns());
-			Assert.True(ReglamentType.JalmevoLetter.IsSos());
+			Assert.True(ReglamentType.InvoiceSos.IsSos());
+			Assert.False(ReglamentType.JalmevoLetter.IsSos());
 			Assert.False(ReglamentType.B2BSos.IsSos());
 			Assert.True(ReglamentType.B2BSos.IsB2B());
 			Assert.False(ReglamentType.OrdrspIn.IsB2B());
@@ -36,6 +37,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE.Tests
 			Assert.Equal("Ван Дер Иван Иванович", full.FullName);
 			Assert.Equal("Иванов Иван", noPatronymic.FullName);
 			Assert.Equal("Ван&nbsp;Дер", full.SurnameForHtml);
+			Assert.Equal("&lt;b&gt;Ван&nbsp;&amp;&nbsp;Дер", new Signer { Surname = "<b>Ван & Дер" }.SurnameForHtml);
 			Assert.Equal("Иван", full.NameForHtml);
 			Assert.Null(new Signer().PatronymicForHtml);
 
@@ -66,7 +68,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE.Tests
 		public void Prefixes_CompletionAndSide_FollowTheirRules()
 		{
 			Assert.Equal("invoicein:2:", "invoicein:2:1_1_1_1".TakeReglamentPrefix());
-			Assert.Equal("a:b:c:", "a:b:c:d".TakeReglamentPrefix());
+			Assert.Equal("a:b:", "a:b:c:d".TakeReglamentPrefix());
 			Assert.Null("invoicein:2".TakeReglamentPrefix());
 			var name = new ReglamentName("invoicein", "2");
 			Assert.Equal("invoicein:2:", name.Prefix);

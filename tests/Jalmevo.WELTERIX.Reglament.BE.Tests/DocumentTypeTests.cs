@@ -57,6 +57,8 @@ namespace Jalmevo.WELTERIX.Reglament.BE.Tests
 			Assert.True(D.IsOldInvoiceTypeSupportedTracing(D.PrimaryAccountingDocumentVendor));
 			Assert.False(D.IsOldInvoiceTypeSupportedTracing(D.UniversalThirdFunctionVendor));
 			Assert.False(D.IsOldInvoiceTypeSupportedTracing(D.CorPrimaryAccountingDocumentVendor));
+			Assert.True(D.IsOldInvoiceTypeSupportedTracing(D.CorExpInvoiceAndPrimaryAccountingDocumentVendor));
+			Assert.False(D.IsOldInvoiceTypeSupportedTracing(D.KndUniversalSecondFunctionVendor));
 
 			Assert.True(D.IsDenyDefinitionTypeNameForUnqualifiedCertificate(DefinitionTypeName.CorPrimaryAccountingDocumentVendor));
 			Assert.False(D.IsDenyDefinitionTypeNameForUnqualifiedCertificate(DefinitionTypeName.ExpInvoiceAndPrimaryAccountingDocumentCustomer));
