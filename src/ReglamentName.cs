@@ -1,4 +1,3 @@
-using System.Xml.Serialization;
 using Jalmevo.WELTERIX.Reglament.BE.ReglamentDefinition;
 
 namespace Jalmevo.WELTERIX.Reglament.BE

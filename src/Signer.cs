@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Xml.Serialization;
 using Jalmevo.Common.Utils;
 
 namespace Jalmevo.WELTERIX.Reglament.BE
