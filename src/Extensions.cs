@@ -36,7 +36,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE
         public static TransactionParticipantSide Side(this IReglamentDefinition reglamentDefinition)
         {
             var definition = reglamentDefinition as IAbonentSideReglament;
-            if (!(reglamentDefinition is IAbonentSideReglament)) 
+            if (definition == null)
                 throw new NotSupportedException();
             return definition.Side;
         }

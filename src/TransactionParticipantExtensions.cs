@@ -20,17 +20,7 @@ namespace Jalmevo.WELTERIX.Reglament.BE
 
             if (thisParticipant.ParticipantType == otherParticipant.ParticipantType)
             {
-                var thisParticipantId = thisParticipant.ParticipantId;
-                var thisParticipantIdDefined = thisParticipantId.HasValue;
-                var otherParticipantId = otherParticipant.ParticipantId;
-                var otherParticipantIdDefined = otherParticipantId.HasValue;
-                if (thisParticipantIdDefined != otherParticipantIdDefined)
-                    return false;
-
-                if (!thisParticipantIdDefined)
-                    return true;
-
-                return thisParticipantId.GetValueOrDefault().Equals(otherParticipantId.GetValueOrDefault());
+                return thisParticipant.ParticipantId == otherParticipant.ParticipantId;
             }
 
             return false;

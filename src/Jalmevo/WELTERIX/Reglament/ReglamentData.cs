@@ -201,7 +201,7 @@ namespace Jalmevo.WELTERIX.Reglament
 					= Definition.GetCompletionSets().ToList();
 				if (reglamentDefinitionCompletionSets.Any())
 				{
-					foreach (ReglamentDefinitionCompletionSet reglamentDefinitionCompletionSet in reglamentDefinitionCompletionSets.ToList())
+					foreach (ReglamentDefinitionCompletionSet reglamentDefinitionCompletionSet in reglamentDefinitionCompletionSets)
 					{
 						switch (reglamentDefinitionCompletionSet.Occurance)
 						{
